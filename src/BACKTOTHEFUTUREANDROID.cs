@@ -1,0 +1,44 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using System.Collections;
+
+public class BACKTOTHEFUTUREANDROID : MonoBehaviour {
+
+	// Use this for initialization
+	void Awake () 
+	{
+		// Kept across scene loads so the back key works in every scene.
+		DontDestroyOnLoad(this.gameObject);
+	}
+	
+	void Start () 
+	{
+		// Only checked once in Start, so Escape is detected only if it is pressed on that exact
+		// frame.
+		BackTest();
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		
+	}
+
+	public void BackTest() 
+	{
+		if (Input.GetKeyDown(KeyCode.Escape)) 
+		{	
+			StartCoroutine(WaitForSecond());
+			// AudioLevel must be active in the current scene or Find returns null.
+			GameObject.Find("AudioLevel").GetComponent<AudioLevelTesting>().AudioTest();
+			Application.LoadLevel("Level1");
+		} 
+	}
+
+	IEnumerator WaitForSecond()
+	{
+		yield return new WaitForSeconds(0.5f);
+		GameObject.Find("AdMobControl").GetComponent<AdMobTest1>().InterS();
+		Debug.Log("Radi");
+	}
+}

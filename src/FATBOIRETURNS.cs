@@ -1,0 +1,29 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class FATBOIRETURNS : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+	public void OnMouseDown(){
+
+		// A click loads "FATBOII" directly, without any loading overlay.
+		Application.LoadLevel("FATBOII");
+		StartCoroutine(WaitForSecond());
+
+	}
+    private IEnumerator WaitForSecond(){
+        yield return new WaitForSeconds(0.5f);
+        GameObject.Find("AdMobControl").GetComponent<AdMobTest1>().InterS();
+        Debug.Log("Radi");
+    }
+}

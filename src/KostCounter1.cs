@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class KostCounter1 : MonoBehaviour {
+    public bool snapped;
+    GameObject kost;
+    // Use this for initialization
+    void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+    void OnTriggerEnter(Collider col)
+    {
+        if (col.gameObject.tag == "Kost2")
+        {
+            kost = col.gameObject;
+            snapped = true;
+
+            if (snapped == true)
+            {
+                // Slot for Kost2. The bone snaps through its XrayFollow1 component.
+                kost.GetComponent<XrayFollow1>().SnapToTrigger();
+                // The bone's collider is turned off so a second entry cannot count it again.
+                col.gameObject.GetComponent<BoxCollider>().enabled = false;
+                GameObject.Find("RadialProgressBar").GetComponent<RPB1>().currentAmount++;
+            }
+
+        }
+    }
+}

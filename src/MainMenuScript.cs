@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MainMenuScript : MonoBehaviour {
+
+    public MainMenuScript() { }
+    void OnMouseDown()
+    {
+        // Loads the next scene in build order, so the build list order matters.
+        Application.LoadLevel(Application.loadedLevel + 1);
+    }
+}

@@ -1,0 +1,114 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows bone-sorting progress out of 6 and, on completion, closes the x-ray mini-game and marks
+/// the x-ray treatment done.
+/// </summary>
+public class RPB : MonoBehaviour {
+
+    public Transform LoadingBar;
+    public Transform TextIndicator;
+    public Transform TextLoading;
+    public Canvas xrayCanvas;
+    [SerializeField]
+    public int currentAmount;
+
+    public GameObject bandACanvas;
+
+    public Sprite broj1;
+    public Sprite broj2;
+    public Sprite broj3;
+    public Sprite broj4;
+    public Sprite broj5;
+    public Sprite broj6;
+
+
+
+    // Use this for initialization
+    void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+        // Starts a new coroutine every frame, so once the count reaches 6 several delayed
+        // completions can be pending at once.
+        StartCoroutine(CountThis());
+	}
+
+    IEnumerator CountThis()
+    {
+        Text output = TextIndicator.GetComponent<Text>();
+        
+       // Reads the count from the Bones component on XrayCanvas each frame; no local state is
+       // kept.
+       currentAmount = (int)GameObject.Find("XrayCanvas").GetComponent<Bones>().count;
+        VratiSpriteove();
+        if (currentAmount < 6)
+        {
+            output.text = currentAmount.ToString() + "/6";
+        }
+        else
+        {
+            output.text = currentAmount.ToString() + "/6";
+            output.text = "6/6";
+
+            // Gives the player three seconds to see 6/6 before the canvas closes.
+            yield return new WaitForSeconds(3f);
+            xrayCanvas.enabled = false;
+            bandACanvas.SetActive(true);
+            GameObject.Find("XrayTrigger").GetComponent<XrayTrigger>().UkljuciCanvas();
+            GameObject.Find("XrayTrigger").GetComponent<XrayTrigger>().UkljuciCol();
+            // Deactivating XrayTrigger makes later Find calls for it return null, so any pending
+            // coroutine from an earlier frame throws on its own Find.
+            GameObject.Find("XrayTrigger").SetActive(false);
+            GameObject.Find("XrayTrigger1").GetComponent<SpriteRenderer>().enabled = false;
+            GameObject.Find("SliderCanvas").GetComponent<ProgressControl>().xrayU = true;
+            GameObject.Find("SliderCanvas").GetComponent<ProgressControl>().SveGotovo();
+        }
+
+        // At 0.2 per bone the bar is full at 5: 5 * 0.2 = 1.0, and 6 gives 1.2, which Image clamps
+        // to 1.
+        LoadingBar.GetComponent<Image>().fillAmount = currentAmount * 0.2f;
+    }
+
+    /// <summary>
+    /// Picks the number sprite matching currentAmount; values outside 1 to 6 leave the sprite
+    /// unchanged.
+    /// </summary>
+    void VratiSpriteove()
+    {
+        if(currentAmount == 1)
+        {
+            GameObject.Find("RadialProgressBar").GetComponent<Image>().sprite = broj1;
+        }
+
+        if (currentAmount == 2)
+        {
+            GameObject.Find("RadialProgressBar").GetComponent<Image>().sprite = broj2;
+        }
+
+        if (currentAmount == 3)
+        {
+            GameObject.Find("RadialProgressBar").GetComponent<Image>().sprite = broj3;
+        }
+
+        if (currentAmount == 4)
+        {
+            GameObject.Find("RadialProgressBar").GetComponent<Image>().sprite = broj4;
+        }
+
+        if (currentAmount == 5)
+        {
+            GameObject.Find("RadialProgressBar").GetComponent<Image>().sprite = broj5;
+        }
+
+        if (currentAmount == 6)
+        {
+            GameObject.Find("RadialProgressBar").GetComponent<Image>().sprite = broj6;
+        }
+    }
+}

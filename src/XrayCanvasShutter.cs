@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Closes the x-ray canvas, hides the cracks and bones, then re-enables the x-ray trigger.
+/// </summary>
+public class XrayCanvasShutter : MonoBehaviour
+{
+
+	public Canvas xrayCanvass;
+
+	void Start()
+	{
+	}
+
+	void Update()
+	{
+
+	}
+
+	public void OnMouseDown()
+	{
+		xrayCanvass.enabled = false;
+		// Find only sees active objects, so a second click throws here once both are hidden.
+		GameObject.Find ("Pukotine").SetActive (false);
+		GameObject.Find ("Kosti").SetActive (false);
+		GameObject.Find ("XrayTrigger").GetComponent<XrayTrigger> ().UkljuciCanvas ();
+		GameObject.Find ("XrayTrigger").GetComponent<XrayTrigger> ().UkljuciCol ();
+	}
+
+}
