@@ -40,8 +40,8 @@ public class SlimeRemoval1 : MonoBehaviour {
             StartCoroutine(WaitForSecond(0.5f));
             StartCoroutine(WaitForSecond3(1f));
             StartCoroutine(WaitForSecond1(1.5f));
-            // Notifies the tissue through its MaramicaSwap component.
-            col.gameObject.GetComponent<MaramicaSwap>().Tenkre();
+            // Notifies the tissue, which counts its wipes.
+            col.gameObject.GetComponent<TuferFollow>().DjuroDebil();
         }
 
     }

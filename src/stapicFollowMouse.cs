@@ -283,7 +283,7 @@ public class stapicFollowMouse : MonoBehaviour
     /// Counts successful cleanings; the fourth one marks the swab step done on the progress bar.
     /// Calls after the fourth do not trigger it again because the check is for equality.
     /// </summary>
-    public void RenvorioDebil()
+    public void DjuroDebil()
     {
         ocisceno++;
         if(ocisceno == 4)

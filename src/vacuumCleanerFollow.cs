@@ -162,7 +162,7 @@ public class vacuumCleanerFollow : MonoBehaviour
     /// Eight cleanings are needed here, against four for the swab, before the suction step is
     /// marked done on the progress bar.
     /// </summary>
-    public void RenvorioDebil()
+    public void DjuroDebil()
     {
         ocisceno++;
         if (ocisceno == 8)
