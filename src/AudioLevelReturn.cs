@@ -3,12 +3,13 @@ using UnityEngine;
 public class AudioLevelReturn : MonoBehaviour {
 
 	public bool hasReturned;
+	GameObject audioLevel;
 
 	// Use this for initialization
 	void Awake () {
-		// Once AudioLevel is inactive, Find no longer sees it, so the reactivation below cannot
-		// locate it.
-		GameObject.Find("AudioLevel").SetActive(false);
+		// Kept here: once AudioLevel is inactive, Find no longer sees it.
+		audioLevel = GameObject.Find("AudioLevel");
+		audioLevel.SetActive(false);
 	}
 
 	void Update () {
@@ -22,7 +23,7 @@ public class AudioLevelReturn : MonoBehaviour {
 
 		if (hasReturned)
 		{
-			GameObject.Find("AudioLevel").SetActive(true);
+			audioLevel.SetActive(true);
 		}
 	}
 }

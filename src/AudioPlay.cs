@@ -2,14 +2,11 @@ using UnityEngine;
 
 public class AudioPlay : MonoBehaviour {
 
-	/// <summary>
-	/// The field initializer runs during construction, when Unity does not allow Find calls.
-	/// </summary>
-	public GameObject gameMusic = GameObject.Find("AudioPlay");
+	public GameObject gameMusic;
 
 	// Use this for initialization
 	void Awake () {
-			
+		gameMusic = GameObject.Find("AudioPlay");
 		if(gameMusic)
 		{
 			Destroy(gameMusic);

@@ -167,10 +167,10 @@ public class BigNoseTrigger : MonoBehaviour {
     GameObject.Find ("XrayItem").GetComponent<BoxCollider2D> ().enabled = false;
     GameObject.Find ("Pumpica").GetComponent<BoxCollider2D> ().enabled = false;
     GameObject.Find ("Pipeta").GetComponent<BoxCollider2D> ().enabled = false;
-    // These tools use 3D BoxCollider while the others use BoxCollider2D; the types must match the
-    // scene objects.
+    // flaster, stapici and vacuumcleaner use 3D BoxCollider while the others use BoxCollider2D; the
+    // types must match the scene objects.
     GameObject.Find("flaster").GetComponent<BoxCollider>().enabled = false;
-    GameObject.Find("Capsule").GetComponent<BoxCollider>().enabled = false;
+    GameObject.Find("Capsule").GetComponent<BoxCollider2D>().enabled = false;
     GameObject.Find("stapici").GetComponent<BoxCollider>().enabled = false;
     GameObject.Find("spric").GetComponent<BoxCollider2D>().enabled = false;
     GameObject.Find("razer").GetComponent<BoxCollider2D>().enabled = false;
@@ -192,7 +192,7 @@ public class BigNoseTrigger : MonoBehaviour {
     GameObject.Find ("Pumpica").GetComponent<BoxCollider2D> ().enabled = true;
     GameObject.Find ("Pipeta").GetComponent<BoxCollider2D> ().enabled = true;
     GameObject.Find("flaster").GetComponent<BoxCollider>().enabled = true;
-    GameObject.Find("Capsule").GetComponent<BoxCollider>().enabled = true;
+    GameObject.Find("Capsule").GetComponent<BoxCollider2D>().enabled = true;
     GameObject.Find("stapici").GetComponent<BoxCollider>().enabled = true;
     GameObject.Find("spric").GetComponent<BoxCollider2D>().enabled = true;
     GameObject.Find("razer").GetComponent<BoxCollider2D>().enabled = true;

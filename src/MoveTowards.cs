@@ -51,7 +51,7 @@ public class MoveTowards : MonoBehaviour {
 
 
 
-                if (transform.localPosition == endP)
+                if (transform.position == endP)
                 {
                     dramaT = true;
 
@@ -89,7 +89,7 @@ public class MoveTowards : MonoBehaviour {
 
 
 
-                if (transform.localPosition == target)
+                if (transform.position == target)
                 {
                     dramaT = false;
 

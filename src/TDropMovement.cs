@@ -14,9 +14,7 @@ public class TDropMovement : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		var step = speed * Time.deltaTime;
-		// MoveTowards starts from pos1 each frame, so the object sits one step from pos1 instead
-		// of advancing toward pos2.
-		transform.localPosition = Vector3.MoveTowards (pos1, pos2, step);
+		transform.localPosition = Vector3.MoveTowards (transform.localPosition, pos2, step);
  		     
 	}
 }

@@ -51,6 +51,9 @@ namespace UnityEngine
             Application.loadedLevelName = "";
             Screen.width = 1024;
             Screen.height = 768;
+            Screen.currentResolution = new Resolution { width = 1024, height = 768 };
+            Screen.fullScreen = false;
+            Screen.orientation = ScreenOrientation.Portrait;
             GUI.color = Color.white;
         }
 
