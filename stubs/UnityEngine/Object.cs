@@ -70,6 +70,7 @@ namespace UnityEngine
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject copy = ((GameObject)original).Clone(null);
+            copy.name = original.name + "(Clone)";
             copy.transform.position = position;
             return copy;
         }
