@@ -16,6 +16,9 @@ public abstract class Kit
         GameObject cam = Go("Main Camera", typeof(Camera));
         cam.tag = "MainCamera";
         cam.transform.position = new Vector3(0, 0, -10);
+        // The game's unlock flags are static: every test starts with them off, as the app does.
+        VideoController.VideoOdgledan1 = VideoController.Video2 = VideoController.Video3 =
+            VideoController.Video4 = VideoController.Video5 = false;
     }
 
     /// <summary>A plain object, under parent if given.</summary>

@@ -1,23 +1,10 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class LockTests : Kit, IDisposable
+public class LockTests : Kit
 {
     static readonly string[] Names = { "stapici", "razer", "spric", "vacuumcleaner", "pasta" };
-
-    public LockTests()
-    {
-        Dispose();
-    }
-
-    /// <summary>The unlock flags are static and outlive a scene: each test starts and ends with them off.</summary>
-    public void Dispose()
-    {
-        VideoController.VideoOdgledan1 = VideoController.Video2 = VideoController.Video3 =
-            VideoController.Video4 = VideoController.Video5 = false;
-    }
 
     /// <summary>The five lockable tools, each with its ItemController and free badge.</summary>
     static ItemController[] Items()

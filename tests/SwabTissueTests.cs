@@ -70,7 +70,6 @@ public class SwabTissueTests : Kit
     [Fact]
     public void ALockedSwabOnlyLogs()
     {
-        VideoController.VideoOdgledan1 = VideoController.Video2 = VideoController.Video3 = VideoController.Video4 = VideoController.Video5 = false;
         stapicFollowMouse s = Swab();
         Script<ItemController>(s.gameObject, i => i.freeO = Go("freeO"));
         Player.Frame();

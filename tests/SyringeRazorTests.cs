@@ -1,9 +1,8 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class SyringeRazorTests : Kit, IDisposable
+public class SyringeRazorTests : Kit
 {
     ProgressControl progress;
     AdMobPlugin ads;
@@ -11,18 +10,10 @@ public class SyringeRazorTests : Kit, IDisposable
 
     public SyringeRazorTests()
     {
-        Dispose();
         progress = Tools();
         ads = Ads();
         mouthN = Go("mouthN");
         mouthX = Go("mouthX");
-    }
-
-    /// <summary>The unlock flags are static: each test starts and ends with them off.</summary>
-    public void Dispose()
-    {
-        VideoController.VideoOdgledan1 = VideoController.Video2 = VideoController.Video3 =
-            VideoController.Video4 = VideoController.Video5 = false;
     }
 
     /// <summary>Runs the first frame, then unlocks the tool as the watched video would.</summary>

@@ -69,7 +69,6 @@ public class VacuumTests : Kit
     [Fact]
     public void ALockedVacuumOnlyLogs()
     {
-        VideoController.VideoOdgledan1 = VideoController.Video2 = VideoController.Video3 = VideoController.Video4 = VideoController.Video5 = false;
         vacuumCleanerFollow v = Vacuum();
         Script<ItemController>(v.gameObject, i => i.freeO = Go("freeO"));
         Player.Frame();
