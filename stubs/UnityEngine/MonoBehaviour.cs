@@ -23,15 +23,13 @@ namespace UnityEngine
     public class Coroutine : YieldInstruction
     {
         internal IEnumerator routine;
-        internal MonoBehaviour owner;
         internal float resumeAt;
         internal int frame;
-        internal Coroutine waitFor;
         internal bool done;
 
         internal bool Ready
         {
-            get { return waitFor != null ? waitFor.done : Time.time >= resumeAt - 0.0001f && Player.frameCount > frame; }
+            get { return Time.time >= resumeAt - 0.0001f && Player.frameCount > frame; }
         }
 
         internal void Step()
@@ -49,14 +47,10 @@ namespace UnityEngine
             {
                 return;
             }
-            frame = Player.frameCount;
-            waitFor = routine.Current as Coroutine;
+            // null (or anything else) waits for the next frame; WaitForSeconds for game time.
             WaitForSeconds w = routine.Current as WaitForSeconds;
+            frame = w == null ? Player.frameCount : -1;
             resumeAt = w == null ? 0 : Time.time + w.seconds;
-            if (w != null)
-            {
-                frame = -1;
-            }
         }
     }
 
@@ -104,7 +98,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
                 return null;
             }
-            Coroutine c = new Coroutine { routine = routine, owner = this };
+            Coroutine c = new Coroutine { routine = routine };
             coroutines.Add(c);
             c.Step();
             if (c.done)
