@@ -13,15 +13,12 @@ public class BACKTOTHEFUTUREANDROID : MonoBehaviour {
 	
 	void Start () 
 	{
-		// Only checked once in Start, so Escape is detected only if it is pressed on that exact
-		// frame.
-		BackTest();
 	}
 	
 	// Update is called once per frame
 	void Update () 
 	{
-		
+		BackTest();
 	}
 
 	public void BackTest() 

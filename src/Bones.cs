@@ -29,8 +29,8 @@ public class Bones : MonoBehaviour, IHasChanged {
 		count++;
 		Debug.Log (count);
 
-		// The text starts as "0" and is replaced by count for each filled slot; it is never
-		// written to inventoryText.
+		// The text starts as "0" and is replaced by count for each filled slot, then shown in
+		// inventoryText.
 		StringBuilder sb = new StringBuilder ();
 		sb.Append ("0");
 		foreach (Transform slotTransform in slots) {
@@ -41,5 +41,6 @@ public class Bones : MonoBehaviour, IHasChanged {
 			}
 
 		}
+		inventoryText.text = sb.ToString ();
 	}
 }

@@ -10,6 +10,7 @@ public class BoneSortingTests : Kit
     Sprite[] numbers = new Sprite[6];
     RPB rpb;
     XrayTrigger trigger;
+    Text inventory;
 
     public BoneSortingTests()
     {
@@ -32,7 +33,7 @@ public class BoneSortingTests : Kit
         bones = canvas.AddComponent<Bones>();
         typeof(Bones).GetField("slots", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bones, slotParent.transform);
         typeof(Bones).GetField("inventoryText", BindingFlags.NonPublic | BindingFlags.Instance)
-            .SetValue(bones, Go("inventory", typeof(Text)).GetComponent<Text>());
+            .SetValue(bones, inventory = Go("inventory", typeof(Text)).GetComponent<Text>());
         for (int i = 0; i < 6; i++)
         {
             slots[i] = Child(slotParent, "Slot" + (i + 1), typeof(RectTransform)).AddComponent<Slots>();
@@ -83,6 +84,7 @@ public class BoneSortingTests : Kit
             Assert.False(bone.GetComponent<DragHandeler>().enabled);
             Assert.Equal(i + 1, bones.count);
             Assert.Equal((i + 1) + "/6", Label());
+            Assert.Equal((i + 1).ToString(), inventory.text);
             Assert.Same(numbers[i], GameObject.Find("RadialProgressBar").GetComponent<Image>().sprite);
         }
         Assert.Equal(1f, rpb.LoadingBar.GetComponent<Image>().fillAmount);
@@ -122,6 +124,8 @@ public class BoneSortingTests : Kit
         Assert.Null(second.transform.parent);
         Assert.Equal(1, bones.count);
         Assert.Equal(0.2f, rpb.LoadingBar.GetComponent<Image>().fillAmount, 4);
+        DropOn(Bone(3), 1);
+        Assert.Equal("1", inventory.text);
         NoErrors();
     }
 }

@@ -174,34 +174,25 @@ public class SceneChangeTests : Kit
     }
 
     [Fact]
-    public void AndroidBackWithEscapeAtItsStartTurnsMusicOnAndLoadsLevel1()
+    public void AndroidBackEscapeInALevelTurnsMusicOnLoadsLevel1AndShowsAnAdAndNoKeyDoesNothing()
     {
         Player.Levels.AddRange(new[] { "Level1", "FATBOII" });
         Player.StartAt("FATBOII");
-        Ads();
+        AdMobPlugin ads = Ads();
         Music(out AudioSource music);
-        Player.Frame();
         Go("back").AddComponent<BACKTOTHEFUTUREANDROID>();
+        Player.Run(1f);
+        Assert.False(music.enabled);
+        Assert.Equal("FATBOII", Application.loadedLevelName);
+
         Player.KeyDown(KeyCode.Escape);
         Player.Frame();
         Assert.True(music.enabled);
         Assert.Equal("Level1", Application.loadedLevelName);
-        Player.Run(0.6f);
-        NoErrors();
-    }
-
-    [Fact]
-    public void AndroidBackIgnoresEscapeAfterItsStart()
-    {
-        Player.Levels.AddRange(new[] { "Level1", "FATBOII" });
-        Player.StartAt("FATBOII");
-        Music(out AudioSource music);
-        Go("back").AddComponent<BACKTOTHEFUTUREANDROID>();
-        Player.Frame();
-        Player.KeyDown(KeyCode.Escape);
-        Player.Frame();
-        Assert.False(music.enabled);
-        Assert.Equal("FATBOII", Application.loadedLevelName);
+        Player.Run(0.4f);
+        Assert.Equal(0, ads.interstitialsShown);
+        Player.Run(0.2f);
+        Assert.Equal(1, ads.interstitialsShown);
         NoErrors();
     }
 
