@@ -83,8 +83,7 @@ void Start () {
 		
 		dramaM.SetActive(true);
 		dramaT.SetActive(false);
-		// Unlike the idle state set in Start, the nose stays visible after the first drag.
-		noseM.SetActive(true);
+		noseM.SetActive(false);
 		obrvaD.SetActive(false);
 		obrvaL.SetActive(false);
 		aSound.SetActive(false);

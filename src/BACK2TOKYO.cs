@@ -17,10 +17,10 @@ public class BACK2TOKYO : MonoBehaviour {
 	
 	public void OnMouseDown()
 	{
-		// The scene loads at frame end and this object is not persistent, so the coroutine may
-		// never finish.
+		// The scene loads at frame end and this object is not persistent, so the ad's wait runs on
+		// the kept AdMobControl.
 		Application.LoadLevel("TOKYOGHOUL");
-		StartCoroutine(WaitForSecond());
+		GameObject.Find("AdMobControl").GetComponent<AdMobTest1>().StartCoroutine(WaitForSecond());
 	}
 
 	IEnumerator WaitForSecond()

@@ -26,8 +26,8 @@ public class BACKTOTHEFUTUREANDROID : MonoBehaviour {
 		if (Input.GetKeyDown(KeyCode.Escape)) 
 		{	
 			StartCoroutine(WaitForSecond());
-			// AudioLevel must be active in the current scene or Find returns null.
-			GameObject.Find("AudioLevel").GetComponent<AudioLevelTesting>().AudioTest();
+			// AudioLevel may be hidden by AudioLevelReturn, where Find cannot see it.
+			Resources.FindObjectsOfTypeAll<AudioLevelTesting>()[0].AudioTest();
 			Application.LoadLevel("Level1");
 		} 
 	}

@@ -25,10 +25,10 @@ public class BackToTheFuture : MonoBehaviour {
   {
     levelBack = true;
     StartCoroutine(WaitForSecond());
-    // "AudioLevel" is looked up while this scene is still current, since LoadLevel finishes at the
-    // end of the frame.
+    // AudioLevel is looked up while this scene is still current, since LoadLevel finishes at the
+    // end of the frame; AudioLevelReturn may have hidden it, where Find cannot see it.
     Application.LoadLevel("Level1");
-    GameObject.Find("AudioLevel").GetComponent<AudioLevelTesting>().AudioTest();
+    Resources.FindObjectsOfTypeAll<AudioLevelTesting>()[0].AudioTest();
   }
   public bool GetLevelBack()
   {

@@ -22,8 +22,9 @@ public class BacktoHOME : MonoBehaviour {
   {
     if (Input.GetKeyDown(KeyCode.Escape))
     {
-      // The ad object is destroyed on this same press, so by the time 0.1 seconds pass the lookup
-      // in the coroutine finds nothing.
+      // The ad object is destroyed on this same press, so the coroutine looks up the one that
+      // "Menu" brings; this object is kept through the load until then.
+      DontDestroyOnLoad(gameObject);
       StartCoroutine(WaitForSecond());
       Application.LoadLevel("Menu");
       Destroy(GameObject.Find("AudioPlay"));
@@ -34,6 +35,7 @@ public class BacktoHOME : MonoBehaviour {
   IEnumerator WaitForSecond()
   { 
     yield return new WaitForSeconds(0.1f);
+    Destroy(gameObject);
     GameObject.Find("AdMobControl").GetComponent<AdMobTest1> ().InterS ();
     Debug.Log ("Radi");
   }

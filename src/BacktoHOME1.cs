@@ -117,10 +117,12 @@ public class BacktoHOME1 : MonoBehaviour
             strelica12.SetActive(false);
             //ukljuciti collidere i ugasiti soundove
             GameObject.Find("Testing").GetComponent<ColliderOff>().UkljuciCol();
-            // FindGameObjectWithTag only sees active objects, so after the sounds are already off
-            // a second Escape finds nothing here and throws; it also runs last, after the rest of
-            // the reset.
-            GameObject.FindGameObjectWithTag("ZVUCI").SetActive(false);
+            // FindGameObjectWithTag only sees active objects, so once the sounds are off a second
+            // Escape skips this; it runs last, after the rest of the reset.
+            if (GameObject.FindGameObjectWithTag("ZVUCI") != null)
+            {
+                GameObject.FindGameObjectWithTag("ZVUCI").SetActive(false);
+            }
         }
     }
 }

@@ -38,13 +38,13 @@ public class BigNoseTrigger1 : MonoBehaviour {
 
   void OnMouseDown()
   {
-    // Only the renderer is turned off so the box stays active, keeping coroutines on this object
-    // running until WaitForSeconds9 deactivates it.
+    // Only the renderer and collider are turned off so the box stays active, keeping coroutines on
+    // this object running until WaitForSeconds9 deactivates it, and cannot be tapped again.
     box.GetComponent<SpriteRenderer> ().enabled = false;
+    box.GetComponent<BoxCollider2D> ().enabled = false;
     dogSound.SetActive (true);
     ustaN.SetActive (false);
     ustaX.SetActive (true);
-    // Find returns null once BoxPointer is inactive, so a second tap would throw here.
     GameObject.Find ("BoxPointer").SetActive (false);
       clamps1.GetComponent<GUISlide>().StartSlidingIn();
       clamps5.GetComponent<GUISlide>().StartSlidingIn();

@@ -28,6 +28,8 @@ public class ChinaLoad : MonoBehaviour {
 		dot2.SetActive(false);
 		dot3.SetActive(false);
 		dot4.SetActive(false);
+		dot5.SetActive(false);
+		dot6.SetActive(false);
 		loadingB.SetActive(false);
 		loading.SetActive(false);
 		buttonS.SetActive(false);

@@ -47,11 +47,11 @@ public class Dioptrija : MonoBehaviour
     public void IskljuciCol()
     {
         //case: skenere nema setti
-        if (GameObject.Find("XrayItem").GetComponent<BoxCollider2D>() != null)
+        if (GameObject.Find("XrayItem") != null && GameObject.Find("XrayItem").GetComponent<BoxCollider2D>() != null)
         {
             GameObject.Find("XrayItem").GetComponent<BoxCollider2D>().enabled = false;
         }
-        if (GameObject.Find("Pipeta").GetComponent<BoxCollider2D>() != null)
+        if (GameObject.Find("Pipeta") != null && GameObject.Find("Pipeta").GetComponent<BoxCollider2D>() != null)
         {
             GameObject.Find("Pipeta").GetComponent<BoxCollider2D>().enabled = false;
         }
@@ -61,7 +61,7 @@ public class Dioptrija : MonoBehaviour
         {
             GameObject.Find("flaster").GetComponent<BoxCollider>().enabled = false;
         }
-        if (GameObject.Find("Capsule").GetComponent<BoxCollider2D>() != null)
+        if (GameObject.Find("Capsule") != null && GameObject.Find("Capsule").GetComponent<BoxCollider2D>() != null)
         {
             GameObject.Find("Capsule").GetComponent<BoxCollider2D>().enabled = false;
         }
@@ -69,11 +69,11 @@ public class Dioptrija : MonoBehaviour
         {
             GameObject.Find("stapici").GetComponent<BoxCollider>().enabled = false;
         }
-        if (GameObject.Find("spric").GetComponent<BoxCollider2D>() != null)
+        if (GameObject.Find("spric") != null && GameObject.Find("spric").GetComponent<BoxCollider2D>() != null)
         {
             GameObject.Find("spric").GetComponent<BoxCollider2D>().enabled = false;
         }
-        if (GameObject.Find("pasta").GetComponent<BoxCollider2D>() != null)
+        if (GameObject.Find("pasta") != null && GameObject.Find("pasta").GetComponent<BoxCollider2D>() != null)
         {
             GameObject.Find("pasta").GetComponent<BoxCollider2D>().enabled = false;
         }
@@ -95,15 +95,15 @@ public class Dioptrija : MonoBehaviour
     /// </summary>
     public void UkljuciCol()
     {
-        if (GameObject.Find("XrayItem").GetComponent<BoxCollider2D>() != null)
+        if (GameObject.Find("XrayItem") != null && GameObject.Find("XrayItem").GetComponent<BoxCollider2D>() != null)
         {
             GameObject.Find("XrayItem").GetComponent<BoxCollider2D>().enabled = true;
         }
-        if (GameObject.Find("Pipeta").GetComponent<BoxCollider2D>() != null)
+        if (GameObject.Find("Pipeta") != null && GameObject.Find("Pipeta").GetComponent<BoxCollider2D>() != null)
         {
             GameObject.Find("Pipeta").GetComponent<BoxCollider2D>().enabled = true;
         }
-        if (GameObject.Find("Capsule").GetComponent<BoxCollider2D>() != null)
+        if (GameObject.Find("Capsule") != null && GameObject.Find("Capsule").GetComponent<BoxCollider2D>() != null)
         {
             GameObject.Find("Capsule").GetComponent<BoxCollider2D>().enabled = true;
         }
@@ -111,11 +111,11 @@ public class Dioptrija : MonoBehaviour
         {
             GameObject.Find("stapici").GetComponent<BoxCollider>().enabled = true;
         }
-        if (GameObject.Find("spric").GetComponent<BoxCollider2D>() != null)
+        if (GameObject.Find("spric") != null && GameObject.Find("spric").GetComponent<BoxCollider2D>() != null)
         {
             GameObject.Find("spric").GetComponent<BoxCollider2D>().enabled = true;
         }
-        if (GameObject.Find("pasta").GetComponent<BoxCollider2D>() != null)
+        if (GameObject.Find("pasta") != null && GameObject.Find("pasta").GetComponent<BoxCollider2D>() != null)
         {
             GameObject.Find("pasta").GetComponent<BoxCollider2D>().enabled = true;
         }

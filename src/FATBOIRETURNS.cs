@@ -16,9 +16,10 @@ public class FATBOIRETURNS : MonoBehaviour {
 
 	public void OnMouseDown(){
 
-		// A click loads "FATBOII" directly, without any loading overlay.
+		// A click loads "FATBOII" directly, without any loading overlay. The load destroys this
+		// object, so the ad's wait runs on the kept AdMobControl.
 		Application.LoadLevel("FATBOII");
-		StartCoroutine(WaitForSecond());
+		GameObject.Find("AdMobControl").GetComponent<AdMobTest1>().StartCoroutine(WaitForSecond());
 
 	}
     private IEnumerator WaitForSecond(){

@@ -10,12 +10,13 @@ public class Fading : MonoBehaviour
 	private int fadeDir = -1;			// Direction to fade: in = -1 or out = 1
 
 	/// <summary>
-	/// Runs every GUI pass, so alpha steps by fadeDir * fadeSpeed * deltaTime; at 0.8 a full fade
-	/// takes about 1.25 seconds.
+	/// Runs for several GUI events a frame, so alpha steps on the repaint alone, once a frame, by
+	/// fadeDir * fadeSpeed * deltaTime; at 0.8 a full fade takes about 1.25 seconds.
 	/// </summary>
 	void OnGUI ()
 	{
-		alpha += fadeDir * fadeSpeed * Time.deltaTime;		// Fade in/out using time
+		if (Event.current.type == EventType.Repaint)
+			alpha += fadeDir * fadeSpeed * Time.deltaTime;		// Fade in/out using time
 		alpha = Mathf.Clamp01(alpha);						// Force alpha to 0/1
 		GUI.color = new Color (GUI.color.r, GUI.color.g, GUI.color.b, alpha);		// Set color's alpha to this alpha value
 		GUI.depth = drawDepth;								// Make black texture render on top

@@ -12,11 +12,13 @@ public class GUISlide : MonoBehaviour {
     /// </summary>
     public void StartSlidingIn()
     {
+        StopCoroutine("SlideOutX");
         StartCoroutine("SlideInX");
     }
 
     public void StartSlidingOut()
     {
+        StopCoroutine("SlideInX");
         StartCoroutine("SlideOutX");
     }
 

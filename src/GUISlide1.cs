@@ -14,11 +14,13 @@ public class GUISlide1 : MonoBehaviour {
         // _rectTr is cached only here, so SlideOutY needs SlideInY to have run first or it hits a
         // null RectTransform.
         _rectTr = GetComponent<RectTransform>();
+        StopCoroutine("SlideOutY");
         StartCoroutine("SlideInY");
     }
 
     public void StartSlidingOut()
     {
+        StopCoroutine("SlideInY");
         StartCoroutine("SlideOutY");
     }
 

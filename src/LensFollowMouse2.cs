@@ -58,6 +58,7 @@ public class LensFollowMouse2 : MonoBehaviour
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
         Cursor.visible = false;
         isSelected = true;
+        lerpU = false;
         if (pointer != null)
         {
             pointer.SetActive(true);

@@ -62,6 +62,7 @@ public class LensFollowMouse4 : MonoBehaviour
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
         Cursor.visible = false;
         isSelected = true;
+        lerpU = false;
 
         if (pointer != null)
         {

@@ -15,16 +15,18 @@ public class MoveTowards : MonoBehaviour {
     public bool dramaT = false;
 
     /// <summary>
-    /// In goes from target to endP and out goes from endP to target. Starting both together leaves
-    /// two coroutines writing the position.
+    /// In goes from target to endP and out goes from endP to target. Starting one stops the other,
+    /// so only one coroutine writes the position.
     /// </summary>
     public void StartSlidingIn()
     {
+        StopCoroutine("MoveFunction1");
         StartCoroutine("MoveFunction");
     }
 
     public void StartSlidingOut()
     {
+        StopCoroutine("MoveFunction");
         StartCoroutine("MoveFunction1");
     }
 

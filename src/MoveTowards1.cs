@@ -16,11 +16,13 @@ public class MoveTowards1 : MonoBehaviour {
 
     public void StartSlidingIn()
     {
+        StopCoroutine("MoveFunction1");
         StartCoroutine("MoveFunction");
     }
 
     public void StartSlidingOut()
     {
+        StopCoroutine("MoveFunction");
         StartCoroutine("MoveFunction1");
     }
 

@@ -24,7 +24,7 @@ public class RPB : MonoBehaviour {
     public Sprite broj5;
     public Sprite broj6;
 
-
+    bool zavrseno;
 
     // Use this for initialization
     void Start () {
@@ -34,9 +34,12 @@ public class RPB : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        // Starts a new coroutine every frame, so once the count reaches 6 several delayed
-        // completions can be pending at once.
-        StartCoroutine(CountThis());
+        // Starts a new count every frame until the count reaches 6; from then on only the one
+        // delayed completion runs.
+        if (!zavrseno)
+        {
+            StartCoroutine(CountThis());
+        }
 	}
 
     IEnumerator CountThis()
@@ -46,6 +49,8 @@ public class RPB : MonoBehaviour {
        // Reads the count from the Bones component on XrayCanvas each frame; no local state is
        // kept.
        currentAmount = (int)GameObject.Find("XrayCanvas").GetComponent<Bones>().count;
+        // The bar fills a sixth per bone, so it is full exactly at 6.
+        LoadingBar.GetComponent<Image>().fillAmount = currentAmount / 6f;
         VratiSpriteove();
         if (currentAmount < 6)
         {
@@ -55,6 +60,7 @@ public class RPB : MonoBehaviour {
         {
             output.text = currentAmount.ToString() + "/6";
             output.text = "6/6";
+            zavrseno = true;
 
             // Gives the player three seconds to see 6/6 before the canvas closes.
             yield return new WaitForSeconds(3f);
@@ -62,17 +68,11 @@ public class RPB : MonoBehaviour {
             bandACanvas.SetActive(true);
             GameObject.Find("XrayTrigger").GetComponent<XrayTrigger>().UkljuciCanvas();
             GameObject.Find("XrayTrigger").GetComponent<XrayTrigger>().UkljuciCol();
-            // Deactivating XrayTrigger makes later Find calls for it return null, so any pending
-            // coroutine from an earlier frame throws on its own Find.
             GameObject.Find("XrayTrigger").SetActive(false);
             GameObject.Find("XrayTrigger1").GetComponent<SpriteRenderer>().enabled = false;
             GameObject.Find("SliderCanvas").GetComponent<ProgressControl>().xrayU = true;
             GameObject.Find("SliderCanvas").GetComponent<ProgressControl>().SveGotovo();
         }
-
-        // At 0.2 per bone the bar is full at 5: 5 * 0.2 = 1.0, and 6 gives 1.2, which Image clamps
-        // to 1.
-        LoadingBar.GetComponent<Image>().fillAmount = currentAmount * 0.2f;
     }
 
     /// <summary>

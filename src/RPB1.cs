@@ -19,6 +19,7 @@ public class RPB1 : MonoBehaviour {
 				
 	public Sprite broj1,broj2,broj3,broj4,broj5,broj6;
 	public GameObject xrayC;
+	bool zavrseno;
 
 	// Use this for initialization
 	void Start () {
@@ -29,13 +30,18 @@ public class RPB1 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		// A new coroutine starts every frame; once currentAmount reaches 6, each frame's copy runs
-		// the finishing sequence and schedules its own ads.
-		StartCoroutine(CountThis());
+		// A new count starts every frame until currentAmount reaches 6; then the finishing sequence
+		// and its ads run once.
+		if (!zavrseno)
+		{
+			StartCoroutine(CountThis());
+		}
 	}
 	IEnumerator CountThis()
 	{		
 		Text output = TextIndicator.GetComponent<Text>();
+		// The bar fills a sixth per film, so it is full exactly at 6.
+		LoadingBar.GetComponent<Image>().fillAmount = currentAmount / 6f;
 		VratiSpriteove();
 		
 		// Both branches show the count; at 6 or more the label is pinned to "6/6".
@@ -47,6 +53,7 @@ public class RPB1 : MonoBehaviour {
 		{
 			output.text = currentAmount.ToString() + "/6";
 			output.text = ("6" + "/" + "6");
+			zavrseno = true;
 
 			StartCoroutine(WaitForSecond3());
 			
@@ -77,9 +84,6 @@ public class RPB1 : MonoBehaviour {
 				GameObject.Find("SliderCanvas").GetComponent<ProgressControl>().SveGotovo();
 			}		
 		}
-		
-		// At 5 the fill is 1.0 (full); at 6 it is 1.2, which Image clamps to 1.
-		LoadingBar.GetComponent<Image>().fillAmount = currentAmount * 0.2f;
 	}
 
 	/// <summary>

@@ -27,6 +27,7 @@ public class RadiMajkuTi : MonoBehaviour {
 		if(col.gameObject.tag == "vacuum2")
 		{
 			isDestroyed = true;	
+			GetComponent<BoxCollider2D>().enabled = false;
 			rend.enabled = false;
 			GameObject.Find("ObjMiniGame2").GetComponent<CanvasTrigger>().UkljuciCanvas();
 			GameObject.Find("vacuumcleaner").GetComponent<vacuumCleanerFollow>().DjuroDebil();

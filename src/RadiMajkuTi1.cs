@@ -26,6 +26,7 @@ public class RadiMajkuTi1 : MonoBehaviour {
         if (col.gameObject.tag == "vacuum2")
         {
             isDestroyed = true;
+            GetComponent<BoxCollider2D>().enabled = false;
             rend.enabled = false;
             GameObject.Find("ObjMiniGame2").GetComponent<CanvasTrigger>().UkljuciCanvas();
 

@@ -25,9 +25,11 @@ public class RazerDestroyTest : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D col)
     {
-        // Half alpha shows the hair is being cut before it disappears 0.5 s later.
+        // Half alpha shows the hair is being cut before it disappears 0.5 s later; its collider goes
+        // off so a hair counts only once.
         if (col.gameObject.tag == "razer")
         {
+            GetComponent<BoxCollider2D>().enabled = false;
             SpriteRenderer spriterend = GetComponent<SpriteRenderer>();
             spriterend.color = new Color(spriterend.color.r, spriterend.color.g, spriterend.color.b, 0.5f);
             col.gameObject.GetComponent<razerFollowMouse>().DjuroDebil();

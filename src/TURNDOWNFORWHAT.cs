@@ -14,10 +14,10 @@ public class TURNDOWNFORWHAT : MonoBehaviour {
 
     public void OnMouseDown()
     {
-        // LoadLevel takes effect at the end of the frame and destroys this object, so the
-        // coroutine started next runs only if this object survives the load.
+        // LoadLevel takes effect at the end of the frame and destroys this object, so the ad's
+        // wait runs on the kept AdMobControl.
         Application.LoadLevel("LilBIATCH");
-        StartCoroutine(WaitForSecond());
+        GameObject.Find("AdMobControl").GetComponent<AdMobTest1>().StartCoroutine(WaitForSecond());
     }
     IEnumerator WaitForSecond()
     {

@@ -66,6 +66,7 @@ public class TestFollowMouse : MonoBehaviour
 		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
 		Cursor.visible = false;
 		isSelected = true;
+		lerpU = false;
 		mouthX.SetActive (true);
 		mouthN.SetActive (false);
 		if(GameObject.Find("CapsulePointer")!=null)

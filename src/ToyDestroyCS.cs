@@ -29,8 +29,10 @@ public class ToyDestroyCS : MonoBehaviour {
 	{
 		if (col.gameObject.tag == "vacuum")
 		{	
-			// Set before the calls below so anything polling GetIsDestroyed sees it at once.
+			// Set before the calls below so anything polling GetIsDestroyed sees it at once; the
+			// collider goes off so a toy counts only once.
 			isDestroyed = true;
+			GetComponent<BoxCollider2D>().enabled = false;
 			rend.enabled = false;
 			GameObject.Find("ObjMiniGame").GetComponent<CanvasTrigger>().UkljuciCanvas();
 			GameObject.Find("vacuumcleaner").GetComponent<vacuumCleanerFollow>().DjuroDebil();

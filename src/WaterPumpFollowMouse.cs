@@ -62,6 +62,7 @@ public class WaterPumpFollowMouse : MonoBehaviour
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
         Cursor.visible = false;
         isSelected = true;
+        lerpU = false;
 		mouthX.SetActive (true);
 		mouthN.SetActive (false);
 		GameObject.Find("WaterPointer").GetComponent<SpriteRenderer> ().enabled = true;

@@ -20,9 +20,11 @@ public class XrayCanvasShutter : MonoBehaviour
 	public void OnMouseDown()
 	{
 		xrayCanvass.enabled = false;
-		// Find only sees active objects, so a second click throws here once both are hidden.
-		GameObject.Find ("Pukotine").SetActive (false);
-		GameObject.Find ("Kosti").SetActive (false);
+		// Find only sees active objects, so after a first click the hidden ones are skipped.
+		if (GameObject.Find ("Pukotine") != null)
+			GameObject.Find ("Pukotine").SetActive (false);
+		if (GameObject.Find ("Kosti") != null)
+			GameObject.Find ("Kosti").SetActive (false);
 		GameObject.Find ("XrayTrigger").GetComponent<XrayTrigger> ().UkljuciCanvas ();
 		GameObject.Find ("XrayTrigger").GetComponent<XrayTrigger> ().UkljuciCol ();
 	}

@@ -65,6 +65,7 @@ public class XrayFollow1 : MonoBehaviour
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
         Cursor.visible = false;
         isSelected = true;
+        lerpU = false;
     }
 
     void OnMouseDrag()

@@ -68,6 +68,7 @@ public class XrayFollow5 : MonoBehaviour
         Cursor.visible = false;
       
         isSelected = true;
+        lerpU = false;
 
     }
 

@@ -55,6 +55,7 @@ public class XrayTestFollow : MonoBehaviour
         screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
         isSelected = true;
+        lerpU = false;
 		// Stops any pending release timer so a quick re-grab does not have isSelected cleared
 		// while held.
 		StopAllCoroutines();

@@ -25,6 +25,8 @@ public class bandAidChanger : MonoBehaviour
 
     void OnMouseDown()
     {
+        // The picker's buttons stay clickable while it is closed; a tap then changes nothing.
+        if (!bandAidCanvas.enabled) return;
         GameObject.Find("flaster").GetComponent<SpriteRenderer>().sprite = flaster1;
         changed = true;
 

@@ -23,6 +23,8 @@ public class bandAidChanger2 : MonoBehaviour
 
     void OnMouseDown()
     {
+        // The picker's buttons stay clickable while it is closed; a tap then changes nothing.
+        if (!bandAidCanvas.enabled) return;
         GameObject.Find("flaster").GetComponent<SpriteRenderer>().sprite = flaster2;
         changed = true;
 

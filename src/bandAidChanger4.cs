@@ -21,6 +21,8 @@ public class bandAidChanger4 : MonoBehaviour
 
     void OnMouseDown()
     {
+        // The picker's buttons stay clickable while it is closed; a tap then changes nothing.
+        if (!bandAidCanvas.enabled) return;
 
         // GameObject.Find only returns active objects, so "flaster", "noseScratch",
         // "PointingFinger" and the six picker entries must all be active when this runs, or the

@@ -21,6 +21,8 @@ public class bandAidChanger5 : MonoBehaviour
 
     void OnMouseDown()
     {
+        // The picker's buttons stay clickable while it is closed; a tap then changes nothing.
+        if (!bandAidCanvas.enabled) return;
 
         // Only the displayed sprite is changed here; bandAidFollow.Flaster2 and test1 keep their
         // earlier values.

@@ -22,6 +22,8 @@ public class bandAidChanger6 : MonoBehaviour
 
     void OnMouseDown()
     {
+        // The picker's buttons stay clickable while it is closed; a tap then changes nothing.
+        if (!bandAidCanvas.enabled) return;
 
         GameObject.Find("flaster").GetComponent<SpriteRenderer>().sprite = flaster6;
         changed = true;

@@ -65,6 +65,7 @@ public class bandAidFollow : MonoBehaviour
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
         Cursor.visible = false;
         isSelected = true;
+        lerpU = false;
         point.GetComponent<SpriteRenderer>().enabled = true;
         GetComponent<SpriteRenderer>().sprite = Flaster2;
         FlasterNaStolu.SetActive(true);

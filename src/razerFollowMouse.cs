@@ -74,6 +74,7 @@ public class razerFollowMouse : MonoBehaviour
                 // is grabbed again.
                 rSound.SetActive(false);
                 isSelected = true;
+                lerpU = false;
 
                 rSound.SetActive(true);
                 GameObject.Find("RazerPointerL").GetComponent<SpriteRenderer>().enabled = true;
@@ -92,6 +93,7 @@ public class razerFollowMouse : MonoBehaviour
             offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
             Cursor.visible = false;
             isSelected = true;
+            lerpU = false;
 
             rSound.SetActive(true);
             GameObject.Find("RazerPointerL").GetComponent<SpriteRenderer>().enabled = true;

@@ -91,6 +91,7 @@ public class spricFollow : MonoBehaviour
                 offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
                 Cursor.visible = false;
                 isSelected = true;
+                lerpU = false;
                 if (GameObject.Find("ZitPointer1") != null)
                 {
                     GameObject.Find("ZitPointer1").GetComponent<SpriteRenderer>().enabled = true;
@@ -119,6 +120,7 @@ public class spricFollow : MonoBehaviour
             offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
             Cursor.visible = false;
             isSelected = true;
+            lerpU = false;
             if (GameObject.Find("ZitPointer1") != null)
             {
                 GameObject.Find("ZitPointer1").GetComponent<SpriteRenderer>().enabled = true;

@@ -104,6 +104,7 @@ public class stapicFollowMouse : MonoBehaviour
                 offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
                 Cursor.visible = false;
                 isSelected = true;
+                lerpU = false;
                 GetComponent<SpriteRenderer>().sprite = Flaster2;
                 stapiciNaStolu.SetActive(true);
 
@@ -142,6 +143,7 @@ public class stapicFollowMouse : MonoBehaviour
             offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
             Cursor.visible = false;
             isSelected = true;
+            lerpU = false;
             GetComponent<SpriteRenderer>().sprite = Flaster2;
             stapiciNaStolu.SetActive(true);
 

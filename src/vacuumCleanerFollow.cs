@@ -76,6 +76,7 @@ public class vacuumCleanerFollow : MonoBehaviour
                 offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
                 Cursor.visible = false;
                 isSelected = true;
+                lerpU = false;
 
                 GameObject.Find("VacuumPL").GetComponent<SpriteRenderer>().enabled = true;
                 GameObject.Find("VacuumPD").GetComponent<SpriteRenderer>().enabled = true;
@@ -93,6 +94,7 @@ public class vacuumCleanerFollow : MonoBehaviour
             offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
             Cursor.visible = false;
             isSelected = true;
+            lerpU = false;
 
             GameObject.Find("VacuumPL").GetComponent<SpriteRenderer>().enabled = true;
             GameObject.Find("VacuumPD").GetComponent<SpriteRenderer>().enabled = true;

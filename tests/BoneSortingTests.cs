@@ -86,17 +86,15 @@ public class BoneSortingTests : Kit
             Assert.Equal((i + 1) + "/6", Label());
             Assert.Equal((i + 1).ToString(), inventory.text);
             Assert.Same(numbers[i], GameObject.Find("RadialProgressBar").GetComponent<Image>().sprite);
+            Assert.Equal((i + 1) / 6f, rpb.LoadingBar.GetComponent<Image>().fillAmount, 4);
         }
-        Assert.Equal(1f, rpb.LoadingBar.GetComponent<Image>().fillAmount);
         Player.Run(2.9f);
         Assert.True(rpb.xrayCanvas.enabled);
         while (rpb.xrayCanvas.enabled && Time.time < 30)
         {
             Player.Frame();
         }
-
-        // Checked on the frame of the result: RPB starts a fresh wait every frame, and the ones
-        // still pending afterwards throw once XrayTrigger is deactivated (left as it is).
+        Player.Run(0.5f);
         NoErrors();
         Assert.False(trigger.gameObject.activeSelf);
         Assert.True(trigger.home.activeSelf);
@@ -123,7 +121,7 @@ public class BoneSortingTests : Kit
         DropOn(second, 0);
         Assert.Null(second.transform.parent);
         Assert.Equal(1, bones.count);
-        Assert.Equal(0.2f, rpb.LoadingBar.GetComponent<Image>().fillAmount, 4);
+        Assert.Equal(1 / 6f, rpb.LoadingBar.GetComponent<Image>().fillAmount, 4);
         DropOn(Bone(3), 1);
         Assert.Equal("1", inventory.text);
         NoErrors();

@@ -47,6 +47,7 @@ public class ClampTests : Kit
         Player.Frame();
 
         Player.Click(box);
+        Player.Click(box);
         Assert.False(R(box).enabled || t.ustaN.activeSelf || pointer.activeSelf);
         Assert.True(t.ustaX.activeSelf && t.dogSound.activeSelf);
         Player.Run(0.65f);

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -74,6 +75,20 @@ public class LensTests : Kit
         Assert.All(ToolNames, n => Assert.False(Collider(n)));
         Assert.False(Collider("flaster"));
         Assert.False(Collider("stapici"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void ClickOnLensesInASceneWithoutSomeToolsTurnsTheOthersOff()
+    {
+        Scene();
+        foreach (string n in ToolNames.Take(5))
+        {
+            GameObject.Find(n).SetActive(false);
+        }
+        Player.Click(GameObject.Find("Lenses"));
+        Assert.All(ToolNames.Skip(5), n => Assert.False(Collider(n)));
+        Assert.False(Collider("flaster"));
         NoErrors();
     }
 

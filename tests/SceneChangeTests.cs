@@ -77,6 +77,7 @@ public class SceneChangeTests : Kit
         GameObject patient = ChoiceScreen(type);
         Player.Frame();
         Assert.False(prep.enabled);
+        Assert.All(dots, d => Assert.False(d.activeSelf));
         Assert.False(loading.activeSelf);
         Assert.False(buttonS.activeSelf);
 
@@ -115,6 +116,7 @@ public class SceneChangeTests : Kit
     {
         Player.Levels.AddRange(new[] { "Level1", level });
         Player.StartAt("Level1");
+        AdMobPlugin ads = Ads();
         GameObject button = Sprite2D(type.Name);
         button.AddComponent(type);
         Player.Frame();
@@ -123,6 +125,7 @@ public class SceneChangeTests : Kit
         Assert.Equal(level, Application.loadedLevelName);
         Assert.False(button);
         Player.Run(0.6f);
+        Assert.Equal(type == typeof(ReturnToDALEVELBOI) ? 0 : 1, ads.interstitialsShown);
         NoErrors();
     }
 
@@ -163,13 +166,24 @@ public class SceneChangeTests : Kit
     }
 
     [Fact]
-    public void AudioLevelStaysHiddenWhileNextArrowReportsNoReturn()
+    public void AudioLevelStaysHiddenWhileNextArrowReportsNoReturnAndTheArrowTurnsTheMusicOn()
     {
-        GameObject audio = Music(out _);
-        Sprite2D("next-arrow").AddComponent<BackToTheFuture>();
+        Player.Levels.Add("Level1");
+        AdMobPlugin ads = Ads();
+        GameObject audio = Music(out AudioSource music);
+        GameObject arrow = Sprite2D("next-arrow");
+        arrow.AddComponent<BackToTheFuture>();
         Go("audioReturn").AddComponent<AudioLevelReturn>();
         Player.Run(0.5f);
         Assert.False(audio.activeSelf);
+
+        Player.Click(arrow);
+        Assert.True(music.enabled);
+        Player.Frame();
+        Assert.Equal("Level1", Application.loadedLevelName);
+        Assert.True(audio.activeSelf);
+        Player.Run(0.5f);
+        Assert.Equal(1, ads.interstitialsShown);
         NoErrors();
     }
 
@@ -179,11 +193,13 @@ public class SceneChangeTests : Kit
         Player.Levels.AddRange(new[] { "Level1", "FATBOII" });
         Player.StartAt("FATBOII");
         AdMobPlugin ads = Ads();
-        Music(out AudioSource music);
+        GameObject audio = Music(out AudioSource music);
         Go("back").AddComponent<BACKTOTHEFUTUREANDROID>();
         Player.Run(1f);
         Assert.False(music.enabled);
         Assert.Equal("FATBOII", Application.loadedLevelName);
+        // Hidden, as AudioLevelReturn hides it.
+        audio.SetActive(false);
 
         Player.KeyDown(KeyCode.Escape);
         Player.Frame();
@@ -201,20 +217,23 @@ public class SceneChangeTests : Kit
     {
         Player.Levels.AddRange(new[] { "Menu", "Level1" });
         Player.StartAt("Level1");
-        Ads();
+        AdMobPlugin old = Ads(), menu = null;
+        Player.Builders["Menu"] = () => menu = Ads();
         GameObject play = Go("AudioPlay", typeof(AudioSource));
         UnityEngine.Object.DontDestroyOnLoad(play);
-        Go("back").AddComponent<BacktoHOME>();
+        GameObject back = Go("back");
+        back.AddComponent<BacktoHOME>();
         Player.Run(0.2f);
         Assert.Equal("Level1", Application.loadedLevelName);
-        Assert.NotNull(GameObject.Find("AdMobControl"));
 
         Player.KeyDown(KeyCode.Escape);
         Player.Frame();
         Assert.Equal("Menu", Application.loadedLevelName);
         Assert.False(play);
-        Assert.Null(GameObject.Find("AdMobControl"));
+        Assert.False(old);
         Player.Run(0.2f);
+        Assert.Equal(1, menu.interstitialsShown);
+        Assert.False(back);
         NoErrors();
     }
 

@@ -219,6 +219,7 @@ public class SyringeRazorTests : Kit
         {
             Player.MouseDown(razer, ScreenAt(razer.transform.position));
             Player.Touch(razer, hairs[i]);
+            Player.Touch(razer, hairs[i]);
             Assert.Equal(0.5f, R(hairs[i]).color.a, 3);
             Assert.Equal(i + 1, razor.ocisceno);
             Assert.Equal(i == 5, progress.razerU);

@@ -106,6 +106,7 @@ public class VacuumTests : Kit
         for (int i = 0; i < 3; i++)
         {
             Player.Touch(handle, toys[i]);
+            Player.Touch(handle, toys[i]);
             Assert.True(toys[i].GetComponent<ToyDestroyCS>().GetIsDestroyed());
             Assert.False(R(toys[i]).enabled);
             Assert.Equal(i + 1, v.ocisceno);

@@ -184,15 +184,16 @@ public class XrayTests : Kit
             Assert.False(films[i].GetComponent<BoxCollider>().enabled);
             Assert.Equal(i + 1, bar.currentAmount);
             Assert.Equal((i + 1) + "/6", bar.TextIndicator.GetComponent<Text>().text);
-            Assert.Equal(Math.Min((i + 1) * 0.2f, 1f), bar.LoadingBar.GetComponent<Image>().fillAmount, 3);
+            Assert.Equal((i + 1) / 6f, bar.LoadingBar.GetComponent<Image>().fillAmount, 3);
             Assert.Same(numbers[i], bar.GetComponent<Image>().sprite);
         }
         Assert.Equal(0, ads.interstitialsShown);
         Player.Run(1.1f);
-        Assert.NotEqual(0, ads.interstitialsShown);
+        Assert.Equal(1, ads.interstitialsShown);
         Assert.True(mini.enabled && !progress.xrayU);
 
         Player.Run(1.5f);
+        Assert.Equal(1, ads.interstitialsShown);
         Assert.False(mini.enabled || game || trigger.activeSelf || cracks.activeSelf || bones.activeSelf);
         Assert.Null(scanner.GetComponent<BoxCollider2D>());
         Assert.True(home.activeSelf && back.activeSelf && canvas.activeSelf);

@@ -193,4 +193,13 @@ namespace UnityEngine
 
         public static void DrawTexture(Rect position, Texture image) { }
     }
+
+    public enum EventType { Repaint }
+
+    /// <summary>The GUI event being handled: the one OnGUI pass a frame here is the repaint.</summary>
+    public class Event
+    {
+        public static Event current = new Event();
+        public EventType type = EventType.Repaint;
+    }
 }

@@ -82,6 +82,15 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>The objects in memory, inactive ones included (there are no assets here).</summary>
+    public static class Resources
+    {
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object
+        {
+            return Player.objects.SelectMany(g => g.components).Where(c => !c.destroyed).OfType<T>().ToArray();
+        }
+    }
+
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
