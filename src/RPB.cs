@@ -48,7 +48,7 @@ public class RPB : MonoBehaviour {
         
        // Reads the count from the Bones component on XrayCanvas each frame; no local state is
        // kept.
-       currentAmount = (int)GameObject.Find("XrayCanvas").GetComponent<Bones>().count;
+       currentAmount = GameObject.Find("XrayCanvas").GetComponent<Bones>().count;
         // The bar fills a sixth per bone, so it is full exactly at 6.
         LoadingBar.GetComponent<Image>().fillAmount = currentAmount / 6f;
         VratiSpriteove();

@@ -23,7 +23,7 @@ public class XrayFollow : MonoBehaviour
     {
         // The starting local position is the return point, so the film goes back to wherever it
         // was placed in the scene.
-        spawnPos = (Vector2) gameObject.transform.localPosition;
+        spawnPos = gameObject.transform.localPosition;
         dramaT = true;
 
         puk1 = GameObject.Find("Puk1");

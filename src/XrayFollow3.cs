@@ -21,7 +21,7 @@ public class XrayFollow3 : MonoBehaviour
     void Start()
     {
         // The starting local position serves as the return point.
-        spawnPos = (Vector2)gameObject.transform.localPosition;
+        spawnPos = gameObject.transform.localPosition;
         dramaT = true;
 
         puk1 = GameObject.Find("Puk4");
