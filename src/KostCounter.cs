@@ -29,7 +29,7 @@ public class KostCounter : MonoBehaviour {
                 kost.GetComponent<XrayFollow>().lerpU = false;
                 kost.GetComponent<XrayFollow>().SnapToTrigger();
                 // The bone's collider is disabled, so a later entry cannot count it twice.
-                kost.gameObject.GetComponent<BoxCollider>().enabled = false;
+                kost.GetComponent<BoxCollider>().enabled = false;
 
                 GameObject.Find("RadialProgressBar").GetComponent<RPB1>().currentAmount++;
             }

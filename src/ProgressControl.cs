@@ -161,17 +161,17 @@ public class ProgressControl : MonoBehaviour
         drama.SetActive(false);
         // Turns every icon off regardless of progress; EnableCanvas re-shows only the finished
         // ones on the next open.
-        flaster.gameObject.SetActive(false);
-        pumpa.gameObject.SetActive(false);
-        laser.gameObject.SetActive(false);
-        xray.gameObject.SetActive(false);
-        pipeta.gameObject.SetActive(false);
-        stapic.gameObject.SetActive(false);
-        razer.gameObject.SetActive(false);
-        spric.gameObject.SetActive(false);
-        usisivac.gameObject.SetActive(false);
-        krema.gameObject.SetActive(false);
-        tuferi.gameObject.SetActive(false);
+        flaster.SetActive(false);
+        pumpa.SetActive(false);
+        laser.SetActive(false);
+        xray.SetActive(false);
+        pipeta.SetActive(false);
+        stapic.SetActive(false);
+        razer.SetActive(false);
+        spric.SetActive(false);
+        usisivac.SetActive(false);
+        krema.SetActive(false);
+        tuferi.SetActive(false);
         xButton.SetActive(false);
     }
 

@@ -129,7 +129,7 @@ public class XrayTrigger : MonoBehaviour
 		// flaster and stapici use the 3D BoxCollider, not BoxCollider2D; a 2D lookup would not
 		// find them.
 		if (GameObject.Find("flaster") != null) {
-			GameObject.Find("flaster").gameObject.GetComponent<BoxCollider> ().enabled = false;
+			GameObject.Find("flaster").GetComponent<BoxCollider> ().enabled = false;
 		}
 		if (GameObject.Find("Capsule").GetComponent<BoxCollider2D>() != null)
         {
@@ -137,7 +137,7 @@ public class XrayTrigger : MonoBehaviour
         }
 
 		if (GameObject.Find("stapici") != null) {
-			GameObject.Find("stapici").gameObject.GetComponent<BoxCollider>().enabled = false;
+			GameObject.Find("stapici").GetComponent<BoxCollider>().enabled = false;
 		}
 		if (GameObject.Find("spric").GetComponent<BoxCollider2D>() != null)
         {
@@ -159,12 +159,12 @@ public class XrayTrigger : MonoBehaviour
             GameObject.Find("tuferi").GetComponent<BoxCollider2D>().enabled = false;
         }
 
-		GameObject.Find("ZeniceObj").gameObject.GetComponent<BoxCollider2D>().enabled = false;
+		GameObject.Find("ZeniceObj").GetComponent<BoxCollider2D>().enabled = false;
 
 
 
-		if (GameObject.Find ("Lenses").gameObject.GetComponent<BoxCollider2D> () != null) {
-			GameObject.Find ("Lenses").gameObject.GetComponent<BoxCollider2D> ().enabled = false;
+		if (GameObject.Find ("Lenses").GetComponent<BoxCollider2D> () != null) {
+			GameObject.Find ("Lenses").GetComponent<BoxCollider2D> ().enabled = false;
 		}
 
     }
@@ -191,7 +191,7 @@ public class XrayTrigger : MonoBehaviour
         }
 
 		if (GameObject.Find("stapici") != null) {
-			GameObject.Find("stapici").gameObject.GetComponent<BoxCollider>().enabled = true;
+			GameObject.Find("stapici").GetComponent<BoxCollider>().enabled = true;
 		}
 
         if (GameObject.Find("spric").GetComponent<BoxCollider2D>() != null)
@@ -211,15 +211,15 @@ public class XrayTrigger : MonoBehaviour
             GameObject.Find("tuferi").GetComponent<BoxCollider2D>().enabled = true;
         }
 
-		GameObject.Find("ZeniceObj").gameObject.GetComponent<BoxCollider2D>().enabled = true;
+		GameObject.Find("ZeniceObj").GetComponent<BoxCollider2D>().enabled = true;
 
 
 		if (GameObject.Find("flaster") != null) {
-			GameObject.Find("flaster").gameObject.GetComponent<BoxCollider> ().enabled = true;
+			GameObject.Find("flaster").GetComponent<BoxCollider> ().enabled = true;
 		}
 
-		if (GameObject.Find ("Lenses").gameObject.GetComponent<BoxCollider2D> () != null) {
-			GameObject.Find ("Lenses").gameObject.GetComponent<BoxCollider2D> ().enabled = true;
+		if (GameObject.Find ("Lenses").GetComponent<BoxCollider2D> () != null) {
+			GameObject.Find ("Lenses").GetComponent<BoxCollider2D> ().enabled = true;
 		}
 
     }

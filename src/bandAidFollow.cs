@@ -58,7 +58,7 @@ public class bandAidFollow : MonoBehaviour
         // Stops a pending isSelected reset from an earlier release so it cannot clear the new
         // grab.
         StopAllCoroutines();
-        screenPoint = Camera.main.WorldToScreenPoint(transform.gameObject.transform.position);
+        screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
         // The grab offset keeps the point under the cursor fixed instead of jumping the sprite's
         // center to it. The converted z uses the default 0, so the offset is only exact for x and
         // y.
