@@ -74,7 +74,7 @@ public class LensFollowMouse4 : MonoBehaviour
     {
         curScreenPoint = new Vector2(Input.mousePosition.x ,Input.mousePosition.y);
 
-        curPosition = (Camera.main.ScreenToWorldPoint(curScreenPoint) + offset);
+        curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
         transform.position = curPosition;
     }
 

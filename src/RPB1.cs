@@ -52,7 +52,7 @@ public class RPB1 : MonoBehaviour {
 		else 
 		{
 			output.text = currentAmount.ToString() + "/6";
-			output.text = ("6" + "/" + "6");
+			output.text = "6/6";
 			zavrseno = true;
 
 			StartCoroutine(WaitForSecond3());

@@ -93,7 +93,7 @@ public class SlikaChanger : MonoBehaviour
             // The coroutine waits 0.3 s before hiding the arrow and showing the ad; it runs on
             // this component, so disabling this arrow before then cancels both.
             StartCoroutine(WaitForSecond());
-            sound5.SetActive(false); ;
+            sound5.SetActive(false);
             counter = 0;
             slika.GetComponent<SpriteRenderer>().sprite = sprite1;
             GameObject.Find("Testing").GetComponent<ColliderOff>().UkljuciCol();
