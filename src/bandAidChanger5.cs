@@ -50,8 +50,8 @@ public class bandAidChanger5 : MonoBehaviour
     IEnumerator WaitForSecond()
     {
         yield return new WaitForSeconds(.5f);
-        // Instantiate receives the local position as if it were a world position, and lines
-        // 130-131 correct it after parenting.
+        // Instantiate receives the local position as if it were a world position, and the next
+        // two lines correct it after parenting.
         GameObject drama = Instantiate(light1, GameObject.Find("flaster").transform.localPosition, Quaternion.identity) as GameObject;
         drama.transform.parent = GameObject.Find("flaster").transform.parent;
         drama.transform.localPosition = GameObject.Find("flaster").transform.localPosition;

@@ -82,8 +82,8 @@ public class bandAidChanger6 : MonoBehaviour
         GameObject.Find("flaster0").SetActive(false);
         GameObject.Find("flaster").SetActive(false);
         Destroy(GameObject.Find("PointingFinger"));
-        // Find cannot return noseScratch after line 197 deactivated it, which is why the inspector
-        // reference is used.
+        // Find cannot return noseScratch after OnMouseDown deactivated it, which is why the
+        // inspector reference is used.
         noseScratch.GetComponent<SpriteRenderer>().enabled = false;
         bandACanvas.SetActive(false);
         drama.SetActive(false);
