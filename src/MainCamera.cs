@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class MainCamera : MonoBehaviour {
 
-    public MainCamera() { }
-
     public static float pixelsToUnits = 100;
     static float background_width = 1024;
     static float background_height = 768;

@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class MainMenuScript : MonoBehaviour {
 
-    public MainMenuScript() { }
     void OnMouseDown()
     {
         // Loads the next scene in build order, so the build list order matters.
