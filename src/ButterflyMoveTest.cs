@@ -62,14 +62,14 @@ public class ButterflyMoveTest : MonoBehaviour {
         transform.localPosition = leptir1;
         // bezPozicije matches no branch, so the butterfly stays still while hidden.
         trenutnaPozicija = PozicijaLeptira.bezPozicije;
-          StartCoroutine (ReggaeShark ());
+          StartCoroutine (HideAndRestart ());
       }
     }
 
   }
   /// <summary>
   /// Being caught removes the butterfly for good; with the object gone, the loop and a pending
-  /// ReggaeShark stop.
+  /// HideAndRestart stop.
   /// </summary>
   void OnTriggerEnter2D (Collider2D col)
   {
@@ -81,7 +81,7 @@ public class ButterflyMoveTest : MonoBehaviour {
   /// <summary>
   /// Hides for 1 s before the next loop; leptiri must hold three sprites.
   /// </summary>
-  IEnumerator ReggaeShark()
+  IEnumerator HideAndRestart()
   {
     rend.enabled = false;
     yield return new WaitForSeconds (1.0f);

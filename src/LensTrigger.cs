@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public class LensTrigger : MonoBehaviour {
     public bool snapped;
-    GameObject kost;
+    GameObject lens;
     public GameObject desni;
     public Sprite sprite1;
     public Sprite sprite2;
@@ -33,7 +33,7 @@ public class LensTrigger : MonoBehaviour {
     {
         if (col.gameObject.tag == "lens1")
         {
-            kost = col.gameObject;
+            lens = col.gameObject;
             snapped = true;
 
             // snapped is set just above, so this check always passes and every matching entry
@@ -54,7 +54,7 @@ public class LensTrigger : MonoBehaviour {
 
         else if (col.gameObject.tag == "lens2")
         {
-            kost = col.gameObject;
+            lens = col.gameObject;
             snapped = true;
 
             if (snapped == true)
@@ -73,7 +73,7 @@ public class LensTrigger : MonoBehaviour {
 
         else if (col.gameObject.tag == "lens3")
         {
-            kost = col.gameObject;
+            lens = col.gameObject;
             snapped = true;
 
             if (snapped == true)
@@ -92,7 +92,7 @@ public class LensTrigger : MonoBehaviour {
 
         else if (col.gameObject.tag == "lens4")
         {
-            kost = col.gameObject;
+            lens = col.gameObject;
             snapped = true;
 
             if (snapped == true)
@@ -111,7 +111,7 @@ public class LensTrigger : MonoBehaviour {
 
         else if (col.gameObject.tag == "lens5")
         {
-            kost = col.gameObject;
+            lens = col.gameObject;
             snapped = true;
 
             if (snapped == true)

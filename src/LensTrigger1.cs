@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public class LensTrigger1 : MonoBehaviour {
     public bool snapped;
-    GameObject kost;
+    GameObject lens;
     public GameObject desni;
     public GameObject levi;
     public Sprite sprite1;
@@ -31,7 +31,7 @@ public class LensTrigger1 : MonoBehaviour {
     {
         if (col.gameObject.tag == "lens1")
         {
-            kost = col.gameObject;
+            lens = col.gameObject;
             snapped = true;
 
             // snapped was just set, so this always passes and each matching entry counts once
@@ -52,7 +52,7 @@ public class LensTrigger1 : MonoBehaviour {
 
         else if (col.gameObject.tag == "lens2")
         {
-            kost = col.gameObject;
+            lens = col.gameObject;
             snapped = true;
 
             if (snapped == true)
@@ -71,7 +71,7 @@ public class LensTrigger1 : MonoBehaviour {
 
         else if (col.gameObject.tag == "lens3")
         {
-            kost = col.gameObject;
+            lens = col.gameObject;
             snapped = true;
 
             if (snapped == true)
@@ -90,7 +90,7 @@ public class LensTrigger1 : MonoBehaviour {
 
         else if (col.gameObject.tag == "lens4")
         {
-            kost = col.gameObject;
+            lens = col.gameObject;
             snapped = true;
 
             if (snapped == true)
@@ -109,7 +109,7 @@ public class LensTrigger1 : MonoBehaviour {
 
         else if (col.gameObject.tag == "lens5")
         {
-            kost = col.gameObject;
+            lens = col.gameObject;
             snapped = true;
 
             if (snapped == true)

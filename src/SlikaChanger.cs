@@ -52,14 +52,14 @@ public class SlikaChanger : MonoBehaviour
     {
       // The page is reapplied every frame for the current counter, so setting counter from
       // outside, as the Escape reset does, takes effect on the next frame.
-      DramaTest();
+      ShowPage();
     }
     private void OnMouseDown()
     {
        
         counter += 1;
     }
-    void DramaTest()
+    void ShowPage()
     {
         if(counter == 1)
         {

@@ -71,30 +71,30 @@ public class bandAidChanger : MonoBehaviour
 		yield return new WaitForSeconds (.5f);
 		// The copy is parented to flaster's parent and given its local position, so it overlays
 		// the bandage in the same space.
-		GameObject drama = Instantiate (light1, GameObject.Find ("flaster").transform.localPosition, Quaternion.identity) as GameObject;
-		drama.transform.parent = GameObject.Find("flaster").transform.parent;
-		drama.transform.localPosition = GameObject.Find ("flaster").transform.localPosition;
+		GameObject beliFlaster = Instantiate (light1, GameObject.Find ("flaster").transform.localPosition, Quaternion.identity) as GameObject;
+		beliFlaster.transform.parent = GameObject.Find("flaster").transform.parent;
+		beliFlaster.transform.localPosition = GameObject.Find ("flaster").transform.localPosition;
         // XrayTrigger looks up this name to hide the copy if the x-ray interrupts.
-        drama.name = "beliFlaster";
+        beliFlaster.name = "beliFlaster";
         yield return new WaitForSeconds (.5f);
 
 
         SpriteRenderer sRend = GameObject.Find("flaster").GetComponent<SpriteRenderer>();
         sRend.color = new Color(sRend.color.r, sRend.color.g, sRend.color.b, .5f);
-        SpriteRenderer curRend = drama.GetComponent<SpriteRenderer>();
+        SpriteRenderer curRend = beliFlaster.GetComponent<SpriteRenderer>();
         // The copy takes flaster's RGB, not its own, so both fade in the same tint.
         curRend.color = new Color(sRend.color.r, sRend.color.g, sRend.color.b, .5f);
 
         yield return new WaitForSeconds(.5f);
         sRend = GameObject.Find("flaster").GetComponent<SpriteRenderer>();
         sRend.color = new Color(sRend.color.r, sRend.color.g, sRend.color.b, .3f);
-        curRend = drama.GetComponent<SpriteRenderer>();
+        curRend = beliFlaster.GetComponent<SpriteRenderer>();
         curRend.color = new Color(sRend.color.r, sRend.color.g, sRend.color.b, .3f);
 
         yield return new WaitForSeconds(.5f);
         sRend = GameObject.Find("flaster").GetComponent<SpriteRenderer>();
         sRend.color = new Color(sRend.color.r, sRend.color.g, sRend.color.b, .1f);
-        curRend = drama.GetComponent<SpriteRenderer>();
+        curRend = beliFlaster.GetComponent<SpriteRenderer>();
         curRend.color = new Color(sRend.color.r, sRend.color.g, sRend.color.b, .1f);
 
         yield return new WaitForSeconds(.5f);
@@ -110,7 +110,7 @@ public class bandAidChanger : MonoBehaviour
 		Destroy (GameObject.Find ("PointingFinger"));
 		noseScratch.GetComponent<SpriteRenderer> ().enabled = false;
 		bandACanvas.SetActive (false);
-		drama.SetActive (false);
+		beliFlaster.SetActive (false);
 
 		GameObject.Find ("SliderCanvas").GetComponent<ProgressControl> ().flasterUradjen = true;
 		GameObject.Find ("SliderCanvas").GetComponent<ProgressControl> ().SveGotovo ();

@@ -62,27 +62,27 @@ public class bandAidChanger4 : MonoBehaviour
     IEnumerator WaitForSecond()
     {
         yield return new WaitForSeconds(.5f);
-        GameObject drama = Instantiate(light1, GameObject.Find("flaster").transform.localPosition, Quaternion.identity) as GameObject;
+        GameObject beliFlaster = Instantiate(light1, GameObject.Find("flaster").transform.localPosition, Quaternion.identity) as GameObject;
         // Parenting to the same parent and copying localPosition puts the "beliFlaster" overlay on
         // the band-aid, because Instantiate took the local position as a world position.
-        drama.transform.parent = GameObject.Find("flaster").transform.parent;
-        drama.transform.localPosition = GameObject.Find("flaster").transform.localPosition;
-        drama.name = "beliFlaster";
+        beliFlaster.transform.parent = GameObject.Find("flaster").transform.parent;
+        beliFlaster.transform.localPosition = GameObject.Find("flaster").transform.localPosition;
+        beliFlaster.name = "beliFlaster";
         yield return new WaitForSeconds(.5f);
         SpriteRenderer curRend = GameObject.Find("flaster").GetComponent<SpriteRenderer>();
         curRend.color = new Color(curRend.color.r, curRend.color.g, curRend.color.b, .5f);
-        SpriteRenderer curRend2 = drama.GetComponent<SpriteRenderer>();
+        SpriteRenderer curRend2 = beliFlaster.GetComponent<SpriteRenderer>();
         // The overlay keeps the band-aid's RGB and takes only the alpha, so both fade alike.
         curRend2.color = new Color(curRend.color.r, curRend.color.g, curRend.color.b, .5f);
         yield return new WaitForSeconds(.5f);
         curRend = GameObject.Find("flaster").GetComponent<SpriteRenderer>();
         curRend.color = new Color(curRend.color.r, curRend.color.g, curRend.color.b, .3f);
-        curRend2 = drama.GetComponent<SpriteRenderer>();
+        curRend2 = beliFlaster.GetComponent<SpriteRenderer>();
         curRend2.color = new Color(curRend.color.r, curRend.color.g, curRend.color.b, .3f);
         yield return new WaitForSeconds(.5f);
         curRend = GameObject.Find("flaster").GetComponent<SpriteRenderer>();
         curRend.color = new Color(curRend.color.r, curRend.color.g, curRend.color.b, .1f);
-        curRend2 = drama.GetComponent<SpriteRenderer>();
+        curRend2 = beliFlaster.GetComponent<SpriteRenderer>();
         curRend2.color = new Color(curRend.color.r, curRend.color.g, curRend.color.b, .1f);
         yield return new WaitForSeconds(.5f);
         // Every Find here needs its object still active; this has to come before "flaster" is
@@ -99,7 +99,7 @@ public class bandAidChanger4 : MonoBehaviour
         // OnMouseDown and Find would not return it.
         noseScratch.GetComponent<SpriteRenderer>().enabled = false;
         bandACanvas.SetActive(false);
-        drama.SetActive(false);
+        beliFlaster.SetActive(false);
         // The flag is set before SveGotovo so the tracker sees this step as done when it checks.
         GameObject.Find("SliderCanvas").GetComponent<ProgressControl>().flasterUradjen = true;
         GameObject.Find("SliderCanvas").GetComponent<ProgressControl>().SveGotovo();

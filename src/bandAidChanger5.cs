@@ -52,24 +52,24 @@ public class bandAidChanger5 : MonoBehaviour
         yield return new WaitForSeconds(.5f);
         // Instantiate receives the local position as if it were a world position, and the next
         // two lines correct it after parenting.
-        GameObject drama = Instantiate(light1, GameObject.Find("flaster").transform.localPosition, Quaternion.identity) as GameObject;
-        drama.transform.parent = GameObject.Find("flaster").transform.parent;
-        drama.transform.localPosition = GameObject.Find("flaster").transform.localPosition;
-        drama.name = "beliFlaster";
+        GameObject beliFlaster = Instantiate(light1, GameObject.Find("flaster").transform.localPosition, Quaternion.identity) as GameObject;
+        beliFlaster.transform.parent = GameObject.Find("flaster").transform.parent;
+        beliFlaster.transform.localPosition = GameObject.Find("flaster").transform.localPosition;
+        beliFlaster.name = "beliFlaster";
         yield return new WaitForSeconds(.5f);
         SpriteRenderer curRend = GameObject.Find("flaster").GetComponent<SpriteRenderer>();
         curRend.color = new Color(curRend.color.r, curRend.color.g, curRend.color.b, .5f);
-        SpriteRenderer curRend2 = drama.GetComponent<SpriteRenderer>();
+        SpriteRenderer curRend2 = beliFlaster.GetComponent<SpriteRenderer>();
         curRend2.color = new Color(curRend.color.r, curRend.color.g, curRend.color.b, .5f);
         yield return new WaitForSeconds(.5f);
         curRend = GameObject.Find("flaster").GetComponent<SpriteRenderer>();
         curRend.color = new Color(curRend.color.r, curRend.color.g, curRend.color.b, .3f);
-        curRend2 = drama.GetComponent<SpriteRenderer>();
+        curRend2 = beliFlaster.GetComponent<SpriteRenderer>();
         curRend2.color = new Color(curRend.color.r, curRend.color.g, curRend.color.b, .3f);
         yield return new WaitForSeconds(.5f);
         curRend = GameObject.Find("flaster").GetComponent<SpriteRenderer>();
         curRend.color = new Color(curRend.color.r, curRend.color.g, curRend.color.b, .1f);
-        curRend2 = drama.GetComponent<SpriteRenderer>();
+        curRend2 = beliFlaster.GetComponent<SpriteRenderer>();
         curRend2.color = new Color(curRend.color.r, curRend.color.g, curRend.color.b, .1f);
         yield return new WaitForSeconds(.5f);
         GameObject.Find("flaster1").SetActive(false);
@@ -86,7 +86,7 @@ public class bandAidChanger5 : MonoBehaviour
         // name; if none does, Find returns null and Destroy gets null.
         Destroy(GameObject.Find("noseScratch"));
         Destroy(bandACanvas);
-        Destroy(drama);
+        Destroy(beliFlaster);
         GameObject.Find("SliderCanvas").GetComponent<ProgressControl>().flasterUradjen = true;
         GameObject.Find("SliderCanvas").GetComponent<ProgressControl>().SveGotovo();
     }
